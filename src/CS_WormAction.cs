@@ -80,6 +80,11 @@ public class CS_WormAction : MonoBehaviour
             {
             CS_startGameACC.gCurrentHunger=500;
             }
+            // Each delivered worm also gives the bird one dropping, up to gMaxPoop.
+            if (CS_startGameACC.gCurrentPoop<CS_startGameACC.gMaxPoop)
+            {
+                CS_startGameACC.gCurrentPoop++;
+            }
             CS_startGameACC.wormCount--;
             // Each delivered worm counts as 2 in the displayed total.
             CS_startGameACC.gwormDelivered=CS_startGameACC.gwormDelivered+2;

@@ -52,6 +52,11 @@ public class CS_startGameACC : MonoBehaviour
             Invoke("DecreaseHunger", 0.8f);
             pCondition = 1;
         }
+        // A finished run moves on to 101, where the new high score panel checks the score.
+        if (gGameState == 100)
+        {
+            gGameState = 101;
+        }
     }
 
     private void DecreaseHunger()

@@ -267,6 +267,37 @@ public class UiControllerCS : MonoBehaviour
     }
 
 
+	/// <summary>
+	/// Called by the new high score panel's name field with the typed name. The run's score takes
+	/// its place among the three best with the chosen icon, and the lower places move down.
+	/// </summary>
+	public void EnterHighScore(string pName)
+	{
+		audio1.Play();
+		int lvPlace = 4;
+		for (int i = 3; i > 0; i--)
+		{
+			if (globalCS.gCurrentScore > PlayerPrefs.GetInt("cfwV2_BestScore" + i))
+				lvPlace = i;
+		}
+		// The old third place drops out.
+		for (int i = 3; i > lvPlace; i--)
+		{
+			PlayerPrefs.SetInt("cfwV2_BestScore" + i, PlayerPrefs.GetInt("cfwV2_BestScore" + (i - 1)));
+			PlayerPrefs.SetString("cfwV2_Name" + i, PlayerPrefs.GetString("cfwV2_Name" + (i - 1)));
+			PlayerPrefs.SetInt("cfwV2_Icon" + i, PlayerPrefs.GetInt("cfwV2_Icon" + (i - 1)));
+		}
+		if (lvPlace < 4)
+		{
+			PlayerPrefs.SetInt("cfwV2_BestScore" + lvPlace, globalCS.gCurrentScore);
+			PlayerPrefs.SetString("cfwV2_Name" + lvPlace, pName);
+			PlayerPrefs.SetInt("cfwV2_Icon" + lvPlace, PlayerPrefs.GetInt("cfwV2_IconDefault"));
+		}
+		reloadData();
+		// 105 hides the panel.
+		CS_startGameACC.gGameState = 105;
+	}
+
 	private void resetData()
 	{
 		// Default best-score table: scores 20, 10 and 5, all with the same name and icon 1.
