@@ -109,7 +109,7 @@ namespace UnityEngine
         public Vector3 position;
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Quaternion rotation;
-        public Vector3 localPosition { get => position; set => position = value; }
+        public Vector3 localPosition => position;
         public void Translate(Vector3 translation) => position = position + translation;
     }
 

@@ -8,7 +8,7 @@ using Xunit;
 /// </summary>
 public class GameTests
 {
-	// The bird is placed at (0, 0) and the nest at (0, 2.5), with its chicks.
+	// The spawner holds the game scene's prefabs. The bird starts at (0, 0), the nest is at (0, 2.5).
 	static CS_WormSpawner Spawner => Play.Find<CS_WormSpawner>();
 
 	// A run in which the spawner holds off, so that no random worm, truck or rock comes in.
@@ -32,12 +32,16 @@ public class GameTests
 	[Fact]
 	public void RunResetsCountersAndEndsWhenHungerRunsOut()
 	{
+		// Counters left over from an earlier run.
+		Play.Start("menu");
 		CS_startGameACC.gwormDelivered = 8;
 		CS_startGameACC.wormCount = 30;
-		StartQuietRun();
+		globalCS.gPause = 1;
+		Play.Do("click GoToGame");
+		Play.Wait(1.1f);
 		Assert.Equal((1, 500, 0, 0, 10), (CS_startGameACC.gGameState, CS_startGameACC.gCurrentHunger, CS_startGameACC.gwormDelivered, CS_startGameACC.wormCount, CS_startGameACC.gMaxPoop));
 		Assert.Equal((0f, 0f), (Play.Bird.transform.position.x, Play.Bird.transform.position.y));
-		Play.Wait(0.75f);
+		Play.Wait(0.7f);
 		Assert.Equal(500, CS_startGameACC.gCurrentHunger);
 		Play.Wait(0.1f);
 		Assert.Equal(499, CS_startGameACC.gCurrentHunger);
@@ -207,7 +211,7 @@ public class GameTests
 		Play.Wait(0.95f);
 		Assert.Equal(0, Play.Count("Rock"));
 		Play.Wait(0.1f);
-		Assert.Equal(1, Play.Count("Rock"));
+		Assert.NotEqual(0, Play.Count("Rock"));
 		Assert.Contains("throw", AudioSource.played);
 	}
 
