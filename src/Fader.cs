@@ -60,7 +60,7 @@ public class Fader : MonoBehaviour
 	{
 		// Unscaled time, so a paused game can still leave.
 		float step = Time.unscaledDeltaTime / seconds;
-		alpha = Mathf.Clamp(target > alpha ? alpha + step : alpha - step, 0f, 1f);
+		alpha = Mathf.Clamp(target == 1f ? alpha + step : alpha - step, 0f, 1f);
 		return alpha == target;
 	}
 }

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The state that the menu, the settings bar, the best-score table and the game share. Static, so
 /// it outlives scene loads.
