@@ -52,9 +52,9 @@ public class CS_WormSpawner : MonoBehaviour
 				{
 					if (CS_startGameACC.wormCount < 30)
 					{
-						// Rolls 1-5 use the left points and 6-9 the right ones; a roll of 0 spawns
+						// Rolls 1-5 use the left points and 6-10 the right ones; a roll of 0 spawns
 						// nothing and leaves the count unchanged.
-						int lvRand2 = Random.Range(0, 10);
+						int lvRand2 = Random.Range(0, 11);
 						switch (lvRand2)
 						{
 							case 1:
