@@ -33,7 +33,7 @@ public class CS_PropelRock : MonoBehaviour
         {
             
             audio1.Play();
-            var effect1=Instantiate(effect,new Vector3(magSP.transform.position.x-0.5f,magSP.transform.position.y,transform.position.z), transform.rotation);
+            Instantiate(effect,new Vector3(magSP.transform.position.x-0.5f,magSP.transform.position.y,transform.position.z), transform.rotation);
             var todestroy=Instantiate(feather,new Vector3(magSP.transform.position.x-1.5f,magSP.transform.position.y,transform.position.z), transform.rotation);
             // Removes the bird itself, so CS_Player stops updating the shared position.
             Destroy(col.gameObject);

@@ -25,7 +25,7 @@ public class CS_Truck : MonoBehaviour
 
             audio1.Play();
             var todestroy=Instantiate(feather,new Vector3(magSP.transform.position.x-1.5f,magSP.transform.position.y,transform.position.z), transform.rotation);
-            var effect1=Instantiate(effect,new Vector3(magSP.transform.position.x-0.5f,magSP.transform.position.y,transform.position.z), transform.rotation);
+            Instantiate(effect,new Vector3(magSP.transform.position.x-0.5f,magSP.transform.position.y,transform.position.z), transform.rotation);
             Destroy(col.gameObject);
             Destroy(todestroy.gameObject,0.8f);
             // 100 marks the bird as knocked out.
