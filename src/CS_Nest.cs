@@ -34,8 +34,8 @@ public class CS_Nest : MonoBehaviour
         {
             audio1.Play();
             // The popup is placed at starsSP and removed after one second.
-            var worm=Instantiate(plus2, new Vector3(starsSP.transform.position.x,starsSP.transform.position.y,transform.position.z), transform.rotation);
-            Destroy(worm.gameObject,1f);
+            var popup=Instantiate(plus2, new Vector3(starsSP.transform.position.x,starsSP.transform.position.y,transform.position.z), transform.rotation);
+            Destroy(popup.gameObject,1f);
             
         }
         // A blackworm shows stars instead of a number popup.
@@ -50,8 +50,8 @@ public class CS_Nest : MonoBehaviour
         if (col.gameObject.tag=="snake"&&CS_Player.gBirdypos>1.5f)
         {
             audio1.Play();
-            var worm=Instantiate(plus5, new Vector3(starsSP.transform.position.x,starsSP.transform.position.y,transform.position.z), transform.rotation);
-            Destroy(worm.gameObject,1f);
+            var popup=Instantiate(plus5, new Vector3(starsSP.transform.position.x,starsSP.transform.position.y,transform.position.z), transform.rotation);
+            Destroy(popup.gameObject,1f);
         }
 
     }
