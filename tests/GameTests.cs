@@ -3,8 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 8-17 of shared/JOBS.md: a run in the game scene, from the bird's flight to the new high
-/// score.
+/// A run in the game scene, from the bird's flight to the new high score.
 /// </summary>
 public class GameTests
 {

@@ -3,8 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-7 of shared/JOBS.md: the scene flow, the menu, its dialogs, the settings bar and the
-/// best-score table.
+/// The scene flow, the menu, its dialogs, the settings bar and the best-score table.
 /// </summary>
 public class MenuTests
 {
